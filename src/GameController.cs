@@ -30,8 +30,6 @@ public class GameController : MonoBehaviour {
 		actionCount = 0;
         failureCount = 0;
 
-        // The animator is taken from llama 0 only, so SelectLlama later does not change which
-        // animator reacts.
         anim = llamas[selectedLlama].llama.GetComponent<Animator>();
 
         difficulty = 1;
@@ -155,5 +153,9 @@ public class GameController : MonoBehaviour {
     }
 	public void SelectLlama(int index) {
 		selectedLlama = index;
+		anim = llamas[selectedLlama].llama.GetComponent<Animator>();
+		llamas[selectedLlama].PlayDifficulty(difficulty);
+		actionCount = 0;
+		ac.Talk(selectedLlama);
 	}
 }

@@ -88,6 +88,20 @@ public class GameTests
     }
 
     [Fact]
+    public void ChosenLlamaSpeaksAndJudgesThePresses()
+    {
+        output.GetStringBuilder().Clear();
+        Click("llama 1");
+        int word = Assert.Single(game.llamas[1].GetWords());
+        Assert.Equal(new[] { "Sound File Index: " + word, "Audio plays " + game.ac.shuffled_clips[word].name, "Llama B animator: talking" }, Lines());
+
+        AnswerAll(1);
+        Assert.Equal(1, Count("Llama B animator: heart1"));
+        Assert.Equal(1, game.llamas[1].happiness);
+        Assert.Equal(0, game.llamas[0].happiness);
+    }
+
+    [Fact]
     public void MenuAndGameButtonsLoadScenes()
     {
         output.GetStringBuilder().Clear();
