@@ -112,8 +112,7 @@ public class GameController : MonoBehaviour {
             yield break;
         }
 
-        // Since the check is <=, difficulty can reach maxDifficulty + 1.
-        if (llamas[selectedLlama].IsLlamaHappy() && difficulty <= maxDifficulty)
+        if (llamas[selectedLlama].IsLlamaHappy() && difficulty < maxDifficulty)
         {
             difficulty++;
             llamas[selectedLlama].ResetHappiness();

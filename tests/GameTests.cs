@@ -45,7 +45,7 @@ public class GameTests
     }
 
     [Fact]
-    public void RightAnswersRaiseHappinessThenDifficulty()
+    public void RightAnswersRaiseHappinessThenDifficultyUpToMax()
     {
         LlamaController llama = game.llamas[0];
         AnswerAll(0);
@@ -59,6 +59,11 @@ public class GameTests
         AnswerAll(0);
         Assert.Equal(1, Count("Llama A animator: heart2"));
         Assert.Equal(1, llama.happiness);
+
+        for (int i = 0; i < 6; i++)
+            AnswerAll(0);
+        Assert.Equal(3, llama.GetWords().Length);
+        Assert.Equal(0, Count("heart4"));
     }
 
     [Fact]
