@@ -140,7 +140,11 @@ public class GameController : MonoBehaviour {
     {
         Debug.Log("actionNumber: " + actionNumber + "; actionCount: " + actionCount);
         // actionCount is the position being answered and must stay below the current sequence
-        // length.
+        // length; a press in the pause after the last word, before the next sequence, is ignored.
+        if (actionCount >= difficulty)
+        {
+            return;
+        }
         if (llamas[selectedLlama].IsActionCorrect(actionNumber, actionCount))
         {
             StartCoroutine(WaitForSuccess());

@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -64,6 +66,18 @@ public class GameTests
             AnswerAll(0);
         Assert.Equal(3, llama.GetWords().Length);
         Assert.Equal(0, Count("heart4"));
+
+        // Unity runs the routine over frames; here it is stepped to the pause after the last word,
+        // before the next sequence is spoken, and a press there is no answer.
+        int[] words = llama.GetWords();
+        Click(words[0].ToString());
+        Click(words[1].ToString());
+        int happiness = llama.happiness;
+        IEnumerator success = (IEnumerator)typeof(GameController).GetMethod("WaitForSuccess", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(game, null);
+        success.MoveNext();
+        Click("0");
+        Assert.Equal(happiness + 1, llama.happiness);
+        Assert.Equal(0, Count("angry"));
     }
 
     [Fact]
