@@ -34,16 +34,16 @@ public class AudioController : MonoBehaviour {
 
 		System.Random _random = new System.Random ();
 
-		AudioClip myGO;
+		AudioClip temp;
 
 		int n = aList.Count;
 		for (int i = 0; i < n; i++) {
 			// NextDouble returns a random number between 0 and 1.
 			// ... It is equivalent to Math.random() in Java.
 			int r = i + (int)(_random.NextDouble() * (n - i));
-			myGO = aList [r];
+			temp = aList [r];
 			aList [r] = aList [i];
-			aList [i] = myGO;
+			aList [i] = temp;
 		}
 
 		return aList;
