@@ -61,8 +61,7 @@ public class GameController : MonoBehaviour {
 
     private int PickLlamaIndex()
     {
-        int llamaIndex = UnityEngine.Random.Range(0, llamas.Length);
-        return llamaIndex;
+        return UnityEngine.Random.Range(0, llamas.Length);
     }
 
     private IEnumerator WaitForFailure() {
